@@ -4,7 +4,6 @@ using System.Drawing;
 using System.Windows.Forms;
 
 using ZedGraph;
-using WTSerialCOM;
 using System.Collections.Generic;
 
 namespace TalvaLor
@@ -684,12 +683,12 @@ namespace TalvaLor
                     nearestIndex = startPoint;
 
                 nextNearestIndex = nearestIndex;
-                if (tim > nearestIndex)
+                if (nearestIndex < 0 || tim > graphData.InputData[nearestIndex].TimeStamp)
                 {
                     if (nearestIndex < graphData.InputData.Count - 1)
                         nextNearestIndex = nearestIndex + 1;
                 }
-                else if (tim < nearestIndex && nearestIndex > 0)
+                else if (tim < graphData.InputData[nearestIndex].TimeStamp && nearestIndex > 0)
                 {
                     nextNearestIndex = nearestIndex - 1;
                 }
@@ -998,7 +997,7 @@ namespace TalvaLor
                         footrest.Y = Item.SupplyVoltage; 
                         footrest.Y = (footrest.Y - ChSettings.ScaleMin) / (ChSettings.ScaleMax - ChSettings.ScaleMin);
                         break;
-                    case (int)ChannelLabels.PADDLE_ANALOGUE:
+                    case (int)ChannelLabels.ANALOGUE_PADDLE:
                         footrest.Y = Item.AnaloguePaddle;
                         footrest.Y = (footrest.Y - ChSettings.ScaleMin) / (ChSettings.ScaleMax - ChSettings.ScaleMin);
                         break;
