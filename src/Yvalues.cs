@@ -270,8 +270,6 @@ namespace TalvaLor
             values.Add(autoModeUpActive);
             values.Add(autoModeDownActive);
             values.Add(interlock);
-            values.Add(reverse);
-            values.Add(anError);
             values.Add(emergency);
             values.Add(upActuator);
             values.Add(downActuator);
@@ -293,7 +291,7 @@ namespace TalvaLor
 
             double t = xValue - x1;
 
-            double temp = (t / z) * y + y1;
+            double temp = t * y + y1;
             if (temp < 0)
             {
                 temp = 0;
@@ -345,6 +343,11 @@ namespace TalvaLor
         public double GetValue(int index)
         {
             return values[index].Value;
+        }
+
+        public MinMaxValues GetMinMax(int index)
+        {
+            return values[index];
         }
 
         public void FindMinMaxYValues(GraphData data, double xmin, double xmax)
