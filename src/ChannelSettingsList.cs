@@ -170,6 +170,7 @@ namespace TalvaLor
         private static void SetChPropDefaults()
         {
             meChangeing = true;
+            chPropsList.Clear();
             try
             {
                 if (Properties.Settings.Default.UpgradeRequired)
