@@ -42,7 +42,7 @@ namespace TalvaLor {
 				// Find the current display areas for the item.
 				textRect = this.GetItemRectangle(clickedIndex);
 				// Define appearance of the check box.
-				if(Application.RenderWithVisualStyles) {
+				{	// OnDrawItem draws the glyph at this size with or without visual styles
 					state =	(ItemChecked[clickedIndex] == true ? CheckBoxState.CheckedNormal : CheckBoxState.UncheckedNormal);
 					// Replicate calculation of offset from bounds of item...really you should let Windows do this for you!
 					using(Graphics g = this.CreateGraphics())
