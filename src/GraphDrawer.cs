@@ -683,7 +683,7 @@ namespace TalvaLor
                     nearestIndex = startPoint;
 
                 nextNearestIndex = nearestIndex;
-                if (nearestIndex < 0 || tim > graphData.InputData[nearestIndex].TimeStamp)
+                if (nearestIndex < 0 || tim >= graphData.InputData[nearestIndex].TimeStamp)
                 {
                     if (nearestIndex < graphData.InputData.Count - 1)
                         nextNearestIndex = nearestIndex + 1;

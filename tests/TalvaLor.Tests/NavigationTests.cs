@@ -1,0 +1,37 @@
+using System.Linq;
+using System.Windows.Forms;
+
+using Xunit;
+using ZedGraph;
+
+namespace TalvaLor.Tests
+{
+    public class NavigationTests
+    {
+        [Fact]
+        public void UMovesTheMarkerToTheNextUpShift()
+        {
+            TestHelpers.ResetSettings(s => s.SelectedChannels = "1");
+            using (MainForm form = TestHelpers.ShowMainForm())
+            {
+                Assert.True(form.OpenLog(TestHelpers.WriteLog("Talva R1", new[]
+                {
+                    TestHelpers.Sample(0, 1, 2, 1000),
+                    TestHelpers.Sample(100, 1, 2, 2000),
+                    TestHelpers.Sample(200, 1, 3, 3000, upActuator: 1),
+                    TestHelpers.Sample(300, 1, 3, 4000, upActuator: 1),
+                    TestHelpers.Sample(400, 1, 3, 3500)
+                })));
+                ZedGraphControl graph = TestHelpers.Find<ZedGraphControl>(form, "graphControl");
+                graph.Focus();
+                Application.DoEvents();
+
+                TestHelpers.Raise(graph, "OnKeyDown", new KeyEventArgs(Keys.U));
+
+                Assert.Equal("Marker: 0.200 s  3000   ", TestHelpers.FindItem(form, "statusStrip", "markerStatus").Text);
+                Assert.Equal("3000", TestHelpers.Find<Label>(TestHelpers.Find<ChannelValues>(form, "channelValues2"), "ChannelValue").Text);
+                Assert.Contains(graph.GraphPane.GraphObjList.OfType<LineObj>(), line => line.Tag is int && !double.IsNaN(line.Location.Y1));
+            }
+        }
+    }
+}
