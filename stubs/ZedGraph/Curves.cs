@@ -192,8 +192,6 @@ namespace ZedGraph
     /// </summary>
     public class LineItem : CurveItem
     {
-        private const float PixelLimit = 100000f;
-
         private Color color;
         private Line line;
         private Symbol symbol;
@@ -241,9 +239,7 @@ namespace ZedGraph
                 PointF pixel = pane.GeneralTransform(Points[i].X, Points[i].Y, frame);
                 if (float.IsNaN(pixel.X) || float.IsNaN(pixel.Y))
                     continue;
-                pixel.X = Math.Max(-PixelLimit, Math.Min(PixelLimit, pixel.X));
-                pixel.Y = Math.Max(-PixelLimit, Math.Min(PixelLimit, pixel.Y));
-                pixels.Add(pixel);
+                pixels.Add(GraphPane.ClampPixel(pixel));
             }
             if (pixels.Count == 0)
                 return;

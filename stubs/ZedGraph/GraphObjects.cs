@@ -144,13 +144,7 @@ namespace ZedGraph
             if (float.IsNaN(start.X) || float.IsNaN(start.Y) || float.IsNaN(end.X) || float.IsNaN(end.Y))
                 return;
             using (Pen pen = new Pen(color, line.Width))
-                g.DrawLine(pen, Clamp(start), Clamp(end));
-        }
-
-        private static PointF Clamp(PointF point)
-        {
-            const float limit = 100000f;
-            return new PointF(Math.Max(-limit, Math.Min(limit, point.X)), Math.Max(-limit, Math.Min(limit, point.Y)));
+                g.DrawLine(pen, GraphPane.ClampPixel(start), GraphPane.ClampPixel(end));
         }
     }
 

@@ -261,6 +261,15 @@ namespace ZedGraph
             y = ToScale(isY2 ? y2Axis.Scale : yAxis.Scale, ptF.Y, chart.Rect.Bottom, chart.Rect.Top);
         }
 
+        /// <summary>
+        /// Keeps a pixel far outside the chart within what GDI+ can draw
+        /// </summary>
+        internal static PointF ClampPixel(PointF pixel)
+        {
+            const float limit = 100000f;
+            return new PointF(Math.Max(-limit, Math.Min(limit, pixel.X)), Math.Max(-limit, Math.Min(limit, pixel.Y)));
+        }
+
         private static double ToPixel(Scale scale, double value, float pixelAtMin, float pixelAtMax)
         {
             return pixelAtMin + (value - scale.Min) / (scale.Max - scale.Min) * ((double)pixelAtMax - pixelAtMin);
