@@ -35,12 +35,12 @@ namespace TalvaLor.Tests
         }
 
         [Fact]
-        public void StartRestoresChannelsAndOpenPlotsTheTickedOnes()
+        public void StartRestoresTicksOpenPlotsThemAndASelectedOneIsTheYAxis()
         {
             Color saved = Color.FromArgb(255, 10, 20, 30);
             TestHelpers.ResetSettings(s =>
             {
-                s.SelectedChannels = "1";
+                s.SelectedChannels = "16,1";
                 s.ChColours = "," + saved.ToArgb();
             });
             string path = TestHelpers.WriteLog("Talva R1", Samples);
@@ -53,14 +53,20 @@ namespace TalvaLor.Tests
                 Assert.True(form.OpenLog(path));
 
                 GraphPane pane = TestHelpers.Find<ZedGraphControl>(form, "graphControl").GraphPane;
-                CurveItem curve = Assert.Single(pane.CurveList);
-                Assert.Equal(1, curve.Tag);
+                Assert.Equal(2, pane.CurveList.Count);
+                CurveItem curve = pane.CurveList.Single(c => (int)c.Tag == 1);
                 Assert.Equal(new double[] { 0, 100, 200, 300 }, curve.Points.Select(p => p.X));
                 Assert.Equal(new double[] { 1000, 2000, 3000, 6000 }.Select(v => v / 15000), curve.Points.Select(p => p.Y));
                 Assert.Equal(0, pane.XAxis.Scale.Min);
                 Assert.Equal(300, pane.XAxis.Scale.Max);
                 Assert.Contains("run.gsv", form.Text);
                 Assert.Contains("Talva R1", form.Text);
+
+                Assert.Equal(ChannelLabels.ENGINE_RPM, pane.YAxis.Tag);
+                list.SelectedIndex = (int)ChannelLabels.EMERGENCY;
+                Assert.Equal(ChannelLabels.EMERGENCY, pane.YAxis.Tag);
+                Assert.Equal("Emergency", pane.YAxis.Title.Text);
+                Assert.Equal(110, pane.YAxis.Scale.Max);
             }
         }
 
