@@ -16,16 +16,25 @@ namespace TalvaLor
             Application.SetCompatibleTextRenderingDefault(false);
 
             SplashWorker splashWorker = new SplashWorker();
-            Thread splashThread = new Thread(splashWorker.DoWork);
-            splashThread.SetApartmentState(ApartmentState.STA);
-            splashThread.Start();
-            // libgdiplus can't draw text on two threads at once: build the main window once the splash is drawn and waiting
-            while (splashThread.IsAlive && (splashThread.ThreadState & ThreadState.WaitSleepJoin) == 0)
-                Thread.Sleep(10);
+            StartSplash(splashWorker);
 
             MainForm mainForm = new MainForm();
             splashWorker.RequestStop();
             Application.Run(mainForm);
+        }
+
+        /// <summary>
+        /// Runs the splash on a thread of its own and returns once it is drawn and waiting:
+        /// libgdiplus can't draw text on two threads at once, so the main window is built after it
+        /// </summary>
+        internal static Thread StartSplash(SplashWorker splashWorker)
+        {
+            Thread splashThread = new Thread(splashWorker.DoWork);
+            splashThread.SetApartmentState(ApartmentState.STA);
+            splashThread.Start();
+            while (splashThread.IsAlive && (splashThread.ThreadState & ThreadState.WaitSleepJoin) == 0)
+                Thread.Sleep(10);
+            return splashThread;
         }
     }
 }

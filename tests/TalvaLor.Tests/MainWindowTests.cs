@@ -24,10 +24,7 @@ namespace TalvaLor.Tests
         public void TheSplashShowsOnItsOwnThreadUntilStopped()
         {
             SplashWorker worker = new SplashWorker();
-            Thread thread = new Thread(worker.DoWork);
-            thread.Start();
-            while (thread.IsAlive && (thread.ThreadState & ThreadState.WaitSleepJoin) == 0)
-                Thread.Sleep(10);
+            Thread thread = Program.StartSplash(worker);
             Assert.True(thread.IsAlive);
 
             Assert.True(Task.Run(() => worker.RequestStop()).Wait(5000));
