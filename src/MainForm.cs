@@ -141,6 +141,7 @@ namespace TalvaLor
                     PlotChannel(e.Index);
                 else
                     graphDrawer.RemoveCurve(graphControl, (ChannelLabels)e.Index);
+                UpdateMinMax();
             }
         }
 

@@ -80,5 +80,26 @@ namespace TalvaLor.Tests
                 Assert.Equal("6000", Text(rpmBox, "MaxValue"));
             }
         }
+
+        [Fact]
+        public void TickingTheFirstChannelAfterALoadShowsMinAndMaxOverTheWholeLog()
+        {
+            TestHelpers.ResetSettings();
+            using (MainForm form = TestHelpers.ShowMainForm())
+            {
+                Assert.True(form.OpenLog(TestHelpers.WriteLog("Talva R1", new[]
+                {
+                    TestHelpers.Sample(0, 1, 2, 3000),
+                    TestHelpers.Sample(100, 1, 3, 12480),
+                    TestHelpers.Sample(200, 1, 4, 9000)
+                })));
+                ColouredCheckListBox list = TestHelpers.Find<ColouredCheckListBox>(form, "channelList");
+                list.SelectedIndex = (int)ChannelLabels.ENGINE_RPM;
+
+                TestHelpers.Raise(list, "OnKeyPress", new KeyPressEventArgs(' '));
+
+                Assert.Equal("12480", Text(TestHelpers.Find<ChannelValues>(form, "channelValues2"), "MaxValue"));
+            }
+        }
     }
 }
