@@ -52,6 +52,22 @@ namespace TalvaLor
             ActiveControl = graphControl;
         }
 
+        #region Keys
+
+        /// <summary>
+        /// Every key goes to the graph first, whether the graph or its scrollbar has the focus; a key it takes goes no further
+        /// </summary>
+        protected override bool ProcessCmdKey(ref Message msg, Keys keyData)
+        {
+            KeyEventArgs e = new KeyEventArgs(keyData);
+            graphDrawer.HandleKey(e);
+            if (e.SuppressKeyPress)
+                return true;
+            return base.ProcessCmdKey(ref msg, keyData);
+        }
+
+        #endregion
+
         #region Opening a log
 
         private void openMenuItem_Click(object sender, EventArgs e)
