@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Drawing;
+using System.Globalization;
 
 namespace TalvaLor
 {
@@ -203,7 +204,7 @@ namespace TalvaLor
                     {
                         if (!String.IsNullOrEmpty(strNos[i]))
                         {
-                            double x = double.Parse(strNos[i]);
+                            double x = double.Parse(strNos[i], CultureInfo.InvariantCulture);
                             filter[i] = x;
                         }
                     }
@@ -242,7 +243,7 @@ namespace TalvaLor
 
                             }
 
-                            double c = double.Parse(strNos[i]);
+                            double c = double.Parse(strNos[i], CultureInfo.InvariantCulture);
                             min[i] = c;
                         }
                     }
@@ -281,7 +282,7 @@ namespace TalvaLor
 
                             }
 
-                            double c = double.Parse(strNos[i]);
+                            double c = double.Parse(strNos[i], CultureInfo.InvariantCulture);
                             scalingMin[i] = c;
                         }
                     }
@@ -320,7 +321,7 @@ namespace TalvaLor
 
                             }
 
-                            double c = double.Parse(strNos[i]);
+                            double c = double.Parse(strNos[i], CultureInfo.InvariantCulture);
                             max[i] = c;
                         }
                     }
@@ -359,7 +360,7 @@ namespace TalvaLor
 
                             }
 
-                            double c = double.Parse(strNos[i]);
+                            double c = double.Parse(strNos[i], CultureInfo.InvariantCulture);
                             scalingMax[i] = c;
                         }
                     }
@@ -373,7 +374,7 @@ namespace TalvaLor
                     {
                         if (!String.IsNullOrEmpty(strNos[i]))
                         {
-                            double x = double.Parse(strNos[i]);
+                            double x = double.Parse(strNos[i], CultureInfo.InvariantCulture);
                             gripMin[i] = x;
                         }
                     }
@@ -386,7 +387,7 @@ namespace TalvaLor
                     {
                         if (!String.IsNullOrEmpty(strNos[i]))
                         {
-                            double x = double.Parse(strNos[i]);
+                            double x = double.Parse(strNos[i], CultureInfo.InvariantCulture);
                             gripMax[i] = x;
                         }
                     }
@@ -399,7 +400,7 @@ namespace TalvaLor
                     {
                         if (!String.IsNullOrEmpty(strNos[i]))
                         {
-                            double x = double.Parse(strNos[i]);
+                            double x = double.Parse(strNos[i], CultureInfo.InvariantCulture);
                             timeOffSet[i] = x;
                         }
                     }
@@ -523,7 +524,7 @@ namespace TalvaLor
             string s = "";
             for (int i = 0; i < colours.Length; i++)
             {
-                s += doubleyNumbers[i].ToString();
+                s += doubleyNumbers[i].ToString(CultureInfo.InvariantCulture);
                 if (i < colours.Length - 1) s += ',';
             }
             return s;

@@ -1,5 +1,7 @@
 using System.Drawing;
+using System.Globalization;
 using System.Linq;
+using System.Threading;
 using System.Windows.Forms;
 
 using Xunit;
@@ -70,20 +72,32 @@ namespace TalvaLor.Tests
         public void SavedSettingsComeBackAtInitialise()
         {
             TestHelpers.ResetSettings();
-            ChannelSettingsList.Initialise();
-            ChannelSettings air = ChannelSettingsList.ChPropsList[(int)ChannelLabels.AIR_PRESSURE];
-            air.Colour = Color.Gold;
-            air.Max = 200;
-            air.ShowShading = true;
+            CultureInfo culture = Thread.CurrentThread.CurrentCulture;
+            Thread.CurrentThread.CurrentCulture = new CultureInfo("de-DE");
+            try
+            {
+                ChannelSettingsList.Initialise();
+                ChannelSettings air = ChannelSettingsList.ChPropsList[(int)ChannelLabels.AIR_PRESSURE];
+                air.Colour = Color.Gold;
+                air.Max = 200;
+                air.ShowShading = true;
+                air.TimeOffset = 2.5;
 
-            ChannelSettingsList.Initialise();
+                ChannelSettingsList.Initialise();
 
-            ChannelSettings loaded = ChannelSettingsList.ChPropsList[(int)ChannelLabels.AIR_PRESSURE];
-            Assert.NotSame(air, loaded);
-            Assert.Equal(Color.Gold.ToArgb(), loaded.Colour.ToArgb());
-            Assert.Equal(200, loaded.Max);
-            Assert.True(loaded.ShowShading);
-            Assert.Equal(ChannelSettingsList.Channelname.Length, ChannelSettingsList.ChPropsList.Count);
+                ChannelSettings loaded = ChannelSettingsList.ChPropsList[(int)ChannelLabels.AIR_PRESSURE];
+                Assert.NotSame(air, loaded);
+                Assert.Equal(Color.Gold.ToArgb(), loaded.Colour.ToArgb());
+                Assert.Equal(200, loaded.Max);
+                Assert.True(loaded.ShowShading);
+                Assert.Equal(2.5, loaded.TimeOffset);
+                Assert.Equal(0, ChannelSettingsList.ChPropsList[(int)ChannelLabels.PUMP_STATUS].TimeOffset);
+                Assert.Equal(ChannelSettingsList.Channelname.Length, ChannelSettingsList.ChPropsList.Count);
+            }
+            finally
+            {
+                Thread.CurrentThread.CurrentCulture = culture;
+            }
         }
     }
 }
