@@ -227,6 +227,11 @@ namespace TalvaLor
                               && Result.lap >= 0;
                 }
 
+                if (!success)
+                {
+                    return null;
+                }
+
                 if (success)
                 {
                     success = int.TryParse(splitParams[2], out Result.gearNo)

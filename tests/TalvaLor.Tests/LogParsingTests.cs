@@ -46,6 +46,9 @@ namespace TalvaLor.Tests
             Assert.Equal(4, shortLine.GearNo);
             Assert.Equal(5000, shortLine.RPM);
             Assert.Equal(0, shortLine.AnaloguePaddle);
+
+            Assert.Null(DataString.FromString("END,1,4,2.0,5000"));
+            Assert.Null(DataString.FromString("40,-1,4,2.0,5000"));
         }
     }
 }
