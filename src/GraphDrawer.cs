@@ -679,7 +679,7 @@ namespace TalvaLor
                     else
                         endPoint = searchPoint;
                 }
-                if (endPoint == startPoint && graphData.InputData[searchPoint].TimeStamp == tim)
+                if (endPoint == startPoint && Math.Abs(graphData.InputData[startPoint].TimeStamp - tim) <= closest)
                     nearestIndex = startPoint;
 
                 nextNearestIndex = nearestIndex;
@@ -714,7 +714,10 @@ namespace TalvaLor
                         case ChannelLabels.THROTTLE:
                         case ChannelLabels.AIR_PRESSURE:
                         case ChannelLabels.GCU_SUPPLY_V:
-                            refy = (curve.Points[nearestIndex].Y - curve.Points[nextNearestIndex].Y) / (curve.Points[nearestIndex].X - curve.Points[nextNearestIndex].X) * (xpos - curve.Points[nextNearestIndex].X) + curve.Points[nextNearestIndex].Y;
+                            if (curve.Points[nearestIndex].X == curve.Points[nextNearestIndex].X)
+                                refy = curve.Points[nearestIndex].Y;
+                            else
+                                refy = (curve.Points[nearestIndex].Y - curve.Points[nextNearestIndex].Y) / (curve.Points[nearestIndex].X - curve.Points[nextNearestIndex].X) * (xpos - curve.Points[nextNearestIndex].X) + curve.Points[nextNearestIndex].Y;
                             break;
                         default:
                             refy = graphData.InputData[nearestIndex].Value[(ChannelLabels)curve.Tag];

@@ -38,14 +38,14 @@ namespace TalvaLor.Tests
         [Fact]
         public void KeysReachTheGraphWhileItsScrollbarHasTheFocus()
         {
-            TestHelpers.ResetSettings(s => s.SelectedChannels = "1");
+            TestHelpers.ResetSettings(s => { s.SelectedChannels = "1"; s.ChVal4 = (int)ChannelLabels.EMERGENCY; });
             using (MainForm form = TestHelpers.ShowMainForm())
             {
                 Assert.True(form.OpenLog(TestHelpers.WriteLog("Talva R1", new[]
                 {
                     TestHelpers.Sample(0, 1, 2, 1000),
                     TestHelpers.Sample(100, 1, 2, 2000),
-                    TestHelpers.Sample(200, 1, 3, 3000)
+                    TestHelpers.Sample(200, 1, 3, 3000, emergency: 1)
                 })));
                 ZedGraphControl graph = TestHelpers.Find<ZedGraphControl>(form, "graphControl");
                 TestHelpers.Click(graph, graph.GraphPane.GeneralTransform(100, 0.5, CoordType.AxisXY2Scale));
@@ -58,6 +58,7 @@ namespace TalvaLor.Tests
                 Application.DoEvents();
 
                 Assert.StartsWith("Marker: 0.200 s  3000", TestHelpers.FindItem(form, "statusStrip", "markerStatus").Text);
+                Assert.Equal("100.00", TestHelpers.Find<Label>(TestHelpers.Find<ChannelValues>(form, "channelValues4"), "ChannelValue").Text);
             }
         }
     }
