@@ -229,7 +229,10 @@ namespace TalvaLor
                         newP2 = Math.Round(newP1 + (p2 - p1), 3);
                
                         if (newP2 > 1)
+                        {
                             newP2 = 1;
+                            newP1 = Math.Round(newP2 - (p2 - p1), 3);
+                        }
 
                         if (newP1 != p1 && newP2 != p2)
                         {

@@ -65,6 +65,12 @@ namespace TalvaLor.Tests
                 GraphPane pane = TestHelpers.Find<ZedGraphControl>(form, "graphControl").GraphPane;
                 double expected = (12.5 - supply.ScaleMin) / (supply.ScaleMax - supply.ScaleMin);
                 Assert.All(Assert.Single(pane.CurveList).Points, p => Assert.Equal(expected, p.Y, 12));
+
+                TestHelpers.Raise(bar, "OnMouseUp", new MouseEventArgs(MouseButtons.Left, 1, 5, 5 + bar.Height / 4, 0));
+                TestHelpers.Raise(bar, "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, 5, bar.Height / 2, 0));
+                TestHelpers.Raise(bar, "OnMouseMove", new MouseEventArgs(MouseButtons.Left, 0, 5, 0, 0));
+                Assert.Equal(1, supply.GripMax);
+                Assert.InRange(supply.GripMin, 0.24, 0.26);
             }
         }
 
