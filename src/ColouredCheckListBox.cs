@@ -118,7 +118,7 @@ namespace TalvaLor {
 			
 				using(StringFormat sf = new StringFormat() { LineAlignment = StringAlignment.Center }) {
 					// Obtain a brush of the correct colour from the list
-					using(Brush brush = new SolidBrush(ListColours[e.Index])){
+					using(Brush brush = new SolidBrush(GetColour(e.Index))){
 					    // Offset the text by the height of the bounds i.e. dououble the default horizontal offset.
 						e.Graphics.DrawString(Items[e.Index].ToString(), this.Font, 
 						                      brush, new Rectangle(e.Bounds.Height, e.Bounds.Top, e.Bounds.Width - e.Bounds.Height, e.Bounds.Height),sf);
@@ -149,7 +149,7 @@ namespace TalvaLor {
 		}
 		public Color GetColour(int Index)
 		{
-			if((Index >= 0) && (Index < Items.Count)) {
+			if((Index >= 0) && (Index < Items.Count) && (Index < ListColours.Length)) {
 				return ListColours[Index];	
 			} return Color.Pink;
 		}
@@ -157,7 +157,7 @@ namespace TalvaLor {
 		public void SetColour(int Index, Color Colour)
 		{	
 
-			if((Index >= 0) && (Index < Items.Count)) {
+			if((Index >= 0) && (Index < Items.Count) && (Index < ListColours.Length)) {
 				ListColours[Index] = Colour;
 				this.Invalidate();
 			}

@@ -1,6 +1,7 @@
 using System;
 using System.Drawing;
 using System.Linq;
+using System.Reflection;
 using System.Threading;
 using System.Threading.Tasks;
 using System.Windows.Forms;
@@ -88,6 +89,21 @@ namespace TalvaLor.Tests
                 TestHelpers.Raise(list, "OnKeyPress", new KeyPressEventArgs(' '));
                 Assert.Empty(pane.CurveList);
                 Assert.Equal("", Properties.Settings.Default.SelectedChannels);
+            }
+        }
+
+        [Fact]
+        public void AChannelListOfMoreThanItsColoursIsStillDrawn()
+        {
+            using (ColouredCheckListBox list = new ColouredCheckListBox())
+            using (Bitmap bitmap = new Bitmap(200, 20))
+            using (Graphics graphics = Graphics.FromImage(bitmap))
+            {
+                for (int i = 0; i < 24; i++)
+                    list.Items.Add("Channel " + i);
+                list.SetColour(23, Color.Gold);
+                typeof(ListBox).GetMethod("OnDrawItem", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(list,
+                    new object[] { new DrawItemEventArgs(graphics, list.Font, new Rectangle(0, 0, 200, 20), 23, DrawItemState.None) });
             }
         }
 
