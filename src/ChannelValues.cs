@@ -33,7 +33,8 @@ namespace TalvaLor {
 			string text;
 			if(Objval is double) {
 				double val = (double)Objval;
-				val = (double)Math.Round((decimal)val, noOfDecPlaces);
+				if(!Double.IsNaN(val) && !Double.IsInfinity(val))
+					val = (double)Math.Round((decimal)val, noOfDecPlaces);
 				text = val.ToString("F" + noOfDecPlaces);
 				if(!ChannelValue.Text.Equals(text)) {
 					ChannelValue.Text = text;
@@ -53,7 +54,7 @@ namespace TalvaLor {
 		protected void SetMin(double val) {
 			if(val != min) {
 			   min = val;
-			   if(Double.IsNaN(val) || (val == Double.MaxValue) || (val == Double.MinValue)) {
+			   if(Double.IsNaN(val) || Double.IsInfinity(val) || (val == Double.MaxValue) || (val == Double.MinValue)) {
 				   	MinValue.Text = "";
 			   } else {
 					val = (double)Math.Round((decimal)val, noOfDecPlaces);
@@ -67,7 +68,7 @@ namespace TalvaLor {
 		protected void SetMax(double val) {
 			if(val != max) {
 				max = val;
-				if(Double.IsNaN(val) || (val == Double.MaxValue) || (val == Double.MinValue)) {
+				if(Double.IsNaN(val) || Double.IsInfinity(val) || (val == Double.MaxValue) || (val == Double.MinValue)) {
 				   	MaxValue.Text = "";
 				} else {
 				   	val = (double)Math.Round((decimal)val, noOfDecPlaces);

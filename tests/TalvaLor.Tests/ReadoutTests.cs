@@ -49,6 +49,11 @@ namespace TalvaLor.Tests
                 fourthBox.ChosenItem = (int)ChannelLabels.EMERGENCY;
                 Assert.Equal("100.00", Text(fourthBox, "ChannelValue"));
                 Assert.Equal((int)ChannelLabels.EMERGENCY, Properties.Settings.Default.ChVal4);
+
+                fourthBox.Value = double.NaN;
+                fourthBox.Max = double.PositiveInfinity;
+                Assert.Equal(double.NaN.ToString("F2"), Text(fourthBox, "ChannelValue"));
+                Assert.Equal("", Text(fourthBox, "MaxValue"));
             }
         }
 
