@@ -103,6 +103,7 @@ namespace TalvaLor
             {
                 if (value != crossHairs)
                 {
+                    crossHairs = value;
                     if (value)
                     {
                         APane.GraphObjList.Add(verticalCrosshair);
