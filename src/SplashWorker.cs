@@ -35,6 +35,7 @@ namespace TalvaLor
 
             while (!_shouldStop)
             {
+                System.Windows.Forms.Application.DoEvents();
                 Thread.Sleep(100);  
             }
 
