@@ -386,7 +386,7 @@ namespace TalvaLor
         {
             // slider border
             Rectangle r = new Rectangle(0, 0, Width-1, Height-1);
-            e.Graphics.DrawRectangle(new Pen(Color.Silver), r);
+            e.Graphics.DrawRectangle(Pens.Silver, r);
             
             // thumb
             int ytop = (int)(this.Height - (Height * p2));
@@ -396,9 +396,10 @@ namespace TalvaLor
             e.Graphics.FillRectangle(g, thumbtrim);
 
             // thumb border
-            e.Graphics.DrawRectangle(new Pen(Color.DarkGray), thumbtrim);
+            e.Graphics.DrawRectangle(Pens.DarkGray, thumbtrim);
 
             // gripper lines   
+            g.Dispose();
             g = new LinearGradientBrush(new Point(0,10), new Point(Width, 10), Color.DarkGray, Color.LightGray);
        
                 // upper gripper        
@@ -418,6 +419,7 @@ namespace TalvaLor
                 
                 
             }
+            g.Dispose();
 
         }
 
