@@ -215,7 +215,7 @@ namespace TalvaLor
                                 }
                             }
 
-                            if (justHeaderInfo && input == DataInType.DATA)
+                            if (justHeaderInfo && input == DataInType.DATA && !line.StartsWith(";"))
                             {
                                 break;
                             }
