@@ -9,7 +9,7 @@ namespace TalvaLor
     {
         private ZedGraph.GraphPane APane;
 
-        private static List<ZedGraph.BoxObj> boxList;
+        private List<ZedGraph.BoxObj> boxList;
      
         private System.Drawing.Color colour;
 
