@@ -30,7 +30,9 @@ namespace TalvaLor {
 		               result = DialogResult.OK;
 		            }
 				} while(result == DialogResult.Retry);
-			} catch {}
+			} catch(System.Exception ex) {
+				MessageBox.Show("Error (ShowDialog): " + ex.Message);
+			}
 			
 			return result;
 		}
