@@ -721,7 +721,8 @@ namespace TalvaLor
                                 refy = (curve.Points[nearestIndex].Y - curve.Points[nextNearestIndex].Y) / (curve.Points[nearestIndex].X - curve.Points[nextNearestIndex].X) * (xpos - curve.Points[nextNearestIndex].X) + curve.Points[nextNearestIndex].Y;
                             break;
                         default:
-                            refy = graphData.InputData[nearestIndex].Value[(ChannelLabels)curve.Tag];
+                            ChannelSettings settings = ChannelSettingsList.ChPropsList[(int)curve.Tag];
+                            refy = (graphData.InputData[nearestIndex].Value[(ChannelLabels)curve.Tag] - settings.ScaleMin) / (settings.ScaleMax - settings.ScaleMin);
                             break;
                     }
                     PointF pt1 = APane.GeneralTransform(xpos, 0.0D, CoordType.AxisXYScale);

@@ -17,7 +17,7 @@ namespace TalvaLor.Tests
         [Fact]
         public void AMarkerBetweenSamplesShowsInterpolatedValuesAndGear()
         {
-            TestHelpers.ResetSettings(s => s.SelectedChannels = "1");
+            TestHelpers.ResetSettings(s => s.SelectedChannels = "16,1");
             string path = TestHelpers.WriteLog("Talva R1", new[]
             {
                 TestHelpers.Sample(0, 1, 2, 1000),
@@ -49,6 +49,8 @@ namespace TalvaLor.Tests
                 fourthBox.ChosenItem = (int)ChannelLabels.EMERGENCY;
                 Assert.Equal("100.00", Text(fourthBox, "ChannelValue"));
                 Assert.Equal((int)ChannelLabels.EMERGENCY, Properties.Settings.Default.ChVal4);
+                TestHelpers.Find<ColouredCheckListBox>(form, "channelList").SelectedIndex = (int)ChannelLabels.EMERGENCY;
+                Assert.Equal(string.Format("Marker: {0:F3} s  100.00   ", time / 1000), TestHelpers.FindItem(form, "statusStrip", "markerStatus").Text);
 
                 fourthBox.Value = double.NaN;
                 fourthBox.Max = double.PositiveInfinity;
