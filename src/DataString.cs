@@ -562,12 +562,12 @@ namespace TalvaLor
                 Result.Value[ChannelLabels.GCU_SUPPLY_V] = Result.supplyVoltage;
                 Result.Value[ChannelLabels.UP_PADDLE] = Result.upPaddle;
                 Result.Value[ChannelLabels.DOWN_PADDLE] = Result.downPaddle;
-                Result.Value[ChannelLabels.REVERSE_BUTTON] = Result.interlock;
+                Result.Value[ChannelLabels.REVERSE_BUTTON] = Result.neutralButton;
                 Result.Value[ChannelLabels.LIMP_HOME_MODE] = Result.limpHomeMode;
                 Result.Value[ChannelLabels.CLUTCH] = Result.clutch;
                 Result.Value[ChannelLabels.AUTO_MODE_UP_ACTIVE] = Result.autoModeUpActive;
                 Result.Value[ChannelLabels.AUTO_MODE_DOWN_ACTIVE] = Result.autoModeDownActive;
-                Result.Value[ChannelLabels.NEUTRAL_BUTTON] = Result.neutralButton;
+                Result.Value[ChannelLabels.NEUTRAL_BUTTON] = Result.interlock;
                 Result.Value[ChannelLabels.EMERGENCY] = Result.emergency;
                 Result.Value[ChannelLabels.UP_ACTUATOR] = Result.upActuator;
                 Result.Value[ChannelLabels.DOWN_ACTUATOR] = Result.downActuator;

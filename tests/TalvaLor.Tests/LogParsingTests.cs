@@ -42,10 +42,12 @@ namespace TalvaLor.Tests
             Assert.Equal(4.25, sample.AnaloguePaddle);
             Assert.Equal(3, sample.Value[ChannelLabels.MARKER]);
 
-            DataString shortLine = DataString.FromString("40,1,4,2.0,5000");
+            DataString shortLine = DataString.FromString("40,1,4,2.0,5000,0,0,0,0,0,0,0,0,1");
             Assert.Equal(4, shortLine.GearNo);
             Assert.Equal(5000, shortLine.RPM);
             Assert.Equal(0, shortLine.AnaloguePaddle);
+            Assert.Equal(100, shortLine.Value[ChannelLabels.REVERSE_BUTTON]);
+            Assert.Equal(0, shortLine.Value[ChannelLabels.NEUTRAL_BUTTON]);
 
             Assert.Null(DataString.FromString("END,1,4,2.0,5000"));
             Assert.Null(DataString.FromString("40,-1,4,2.0,5000"));
