@@ -111,7 +111,7 @@ namespace TalvaLor {
 				bool isChecked = ItemChecked[e.Index];
 			
 				// Render the CheckBox onto the display Graphics at the correct checked state.
-				CheckBoxRenderer.DrawCheckBox(e.Graphics, new Point(checkVertOffset, e.Bounds.Top + checkVertOffset),
+				CheckBoxRenderer.DrawCheckBox(e.Graphics, new Point((RightToLeft == RightToLeft.Yes ? e.Bounds.Right - checkGlyphSize.Width - 1 : checkVertOffset), e.Bounds.Top + checkVertOffset),
 				                              (isChecked == true ? CheckBoxState.CheckedNormal : CheckBoxState.UncheckedNormal));
 			
 			
@@ -119,9 +119,9 @@ namespace TalvaLor {
 				using(StringFormat sf = new StringFormat() { LineAlignment = StringAlignment.Center }) {
 					// Obtain a brush of the correct colour from the list
 					using(Brush brush = new SolidBrush(GetColour(e.Index))){
-					    // Offset the text by the height of the bounds i.e. dououble the default horizontal offset.
+					    // Offset the text by the height of the bounds i.e. dououble the default horizontal offset; right to left, the box takes the right end instead.
 						e.Graphics.DrawString(Items[e.Index].ToString(), this.Font, 
-						                      brush, new Rectangle(e.Bounds.Height, e.Bounds.Top, e.Bounds.Width - e.Bounds.Height, e.Bounds.Height),sf);
+						                      brush, new Rectangle((RightToLeft == RightToLeft.Yes ? e.Bounds.X : e.Bounds.Height), e.Bounds.Top, e.Bounds.Width - e.Bounds.Height, e.Bounds.Height),sf);
 				    }
 				}
 			}
