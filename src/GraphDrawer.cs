@@ -4,7 +4,6 @@ using System.Drawing;
 using System.Windows.Forms;
 
 using ZedGraph;
-using System.Collections.Generic;
 
 namespace TalvaLor
 {
@@ -585,8 +584,7 @@ namespace TalvaLor
             APane.ReverseTransform(loc, out xmin, out ymin);
             loc.X = APane.Chart.Rect.Right;
             APane.ReverseTransform(loc, out xmax, out ymin);
-            double ScaleWidth = xmax - xmin;
-            return ScaleWidth;
+            return xmax - xmin;
         }
         #endregion
 
@@ -856,116 +854,116 @@ namespace TalvaLor
             PointPairList list = new PointPairList();
             foreach (DataString Item in GrphData.InputData)
             {
-                PointPair footrest = new PointPair();
-                PointPair dupe = new PointPair();
-                footrest.X = Item.TimeStamp;
-                dupe.X = Item.TimeStamp;
+                PointPair point = new PointPair();
+                PointPair stepPoint = new PointPair();
+                point.X = Item.TimeStamp;
+                stepPoint.X = Item.TimeStamp;
                 switch (ChSettings.ItemNumber)
                 {
                     case (int)ChannelLabels.CUT_REQUEST:
-                        footrest.Y = Item.Cut;
+                        point.Y = Item.Cut;
                         break;
                     case (int)ChannelLabels.BLIP_REQUEST:
-                        footrest.Y = Item.Blip;
+                        point.Y = Item.Blip;
                         break;
                     case (int)ChannelLabels.PUMP_STATUS:
-                        footrest.Y = Item.Pump; 
+                        point.Y = Item.Pump; 
                         break;
                     case (int)ChannelLabels.UP_PADDLE:
-                        footrest.Y = Item.UpPaddle; 
+                        point.Y = Item.UpPaddle; 
                         break;
                     case (int)ChannelLabels.DOWN_PADDLE:
-                        footrest.Y = Item.DownPaddle;
+                        point.Y = Item.DownPaddle;
                         break;
                     case (int)ChannelLabels.REVERSE_BUTTON:
-                        footrest.Y = Item.NeutralButton;
+                        point.Y = Item.NeutralButton;
                         break;
                     case (int)ChannelLabels.LIMP_HOME_MODE:
-                        footrest.Y = Item.LimpHomeMode;
+                        point.Y = Item.LimpHomeMode;
                         break;
                     case (int)ChannelLabels.CLUTCH:
-                        footrest.Y = Item.Clutch;
+                        point.Y = Item.Clutch;
                         break;
                     case (int)ChannelLabels.AUTO_MODE_UP_ACTIVE:
-                        footrest.Y = Item.AutoModeUpActive;
+                        point.Y = Item.AutoModeUpActive;
                         break;
                     case (int)ChannelLabels.AUTO_MODE_DOWN_ACTIVE:
-                        footrest.Y = Item.AutoModeDownActive;
+                        point.Y = Item.AutoModeDownActive;
                         break;
                     case (int)ChannelLabels.NEUTRAL_BUTTON:
-                        footrest.Y = Item.Interlock;
+                        point.Y = Item.Interlock;
                         break;
                     case (int)ChannelLabels.EMERGENCY:
-                        footrest.Y = Item.Emergency;
+                        point.Y = Item.Emergency;
                         break;
                     case (int)ChannelLabels.UP_ACTUATOR:
-                        footrest.Y = Item.UpActuator;
+                        point.Y = Item.UpActuator;
                         break;
                     case (int)ChannelLabels.DOWN_ACTUATOR:
-                        footrest.Y = Item.DownActuator;
+                        point.Y = Item.DownActuator;
                         break;
                     case (int)ChannelLabels.SHIFT_DECLINED:
-                        footrest.Y = Item.ShiftDeclined;
+                        point.Y = Item.ShiftDeclined;
                         break;
                     case (int)ChannelLabels.AUX_OUTPUT:
-                        footrest.Y = Item.AuxOutput;
+                        point.Y = Item.AuxOutput;
                         break;
                 }
                     if (FirstTime)
                     {
                         FirstTime = false;
-                        footrest.Y = (footrest.Y - ChSettings.ScaleMin) / (ChSettings.ScaleMax - ChSettings.ScaleMin);
-                        OldY = footrest.Y;
-                        footrest.X = footrest.X + ChSettings.TimeOffset;
-                        list.Add(footrest);
+                        point.Y = (point.Y - ChSettings.ScaleMin) / (ChSettings.ScaleMax - ChSettings.ScaleMin);
+                        OldY = point.Y;
+                        point.X = point.X + ChSettings.TimeOffset;
+                        list.Add(point);
                     }
                     else
                     {
-                        if (OldY != footrest.Y || Item.TimeStamp.Equals(GrphData.MaxTime))
+                        if (OldY != point.Y || Item.TimeStamp.Equals(GrphData.MaxTime))
                         {
-                            footrest.Y = (footrest.Y - ChSettings.ScaleMin) / (ChSettings.ScaleMax - ChSettings.ScaleMin);
-                            dupe.Y = OldY;
-                            dupe.X = dupe.X + ChSettings.TimeOffset;
-                            list.Add(dupe);
-                            OldY = footrest.Y;
-                            footrest.X = footrest.X + ChSettings.TimeOffset;
-                            list.Add(footrest);
+                            point.Y = (point.Y - ChSettings.ScaleMin) / (ChSettings.ScaleMax - ChSettings.ScaleMin);
+                            stepPoint.Y = OldY;
+                            stepPoint.X = stepPoint.X + ChSettings.TimeOffset;
+                            list.Add(stepPoint);
+                            OldY = point.Y;
+                            point.X = point.X + ChSettings.TimeOffset;
+                            list.Add(point);
                         }
                     }
    
             }
             {
-                LineItem footrest2 = new LineItem("", list, ChSettings.Colour, SymbolType.Square);
-                footrest2.Line.Width = 2;
-                footrest2.Symbol.Size = 2;
-                footrest2.Symbol.Fill = new Fill(ChSettings.Colour);
-                footrest2.Tag = ChSettings.ItemNumber;
-                footrest2.Line.IsOptimizedDraw = true;
+                LineItem curve = new LineItem("", list, ChSettings.Colour, SymbolType.Square);
+                curve.Line.Width = 2;
+                curve.Symbol.Size = 2;
+                curve.Symbol.Fill = new Fill(ChSettings.Colour);
+                curve.Tag = ChSettings.ItemNumber;
+                curve.Line.IsOptimizedDraw = true;
                 if (ShowLine)
                 {
                     if (ChSettings.ShowSamples == true)
                     {
-                        footrest2.Line.IsVisible = false;
+                        curve.Line.IsVisible = false;
                     }
                     else
                     {
-                        footrest2.Symbol.Type = SymbolType.None;
-                        footrest2.Line.IsVisible = true;
+                        curve.Symbol.Type = SymbolType.None;
+                        curve.Line.IsVisible = true;
                         if (ChSettings.ShowShading == true)
                         {
                             Color c = Color.FromArgb(80, ChSettings.Colour.R, ChSettings.Colour.G, ChSettings.Colour.B);
-                            footrest2.Line.Fill = new Fill(c, c);
+                            curve.Line.Fill = new Fill(c, c);
                         }
                     }
                }
                 else
                 {
-                    footrest2.Symbol.Type = SymbolType.None;
-                    footrest2.Line.IsVisible = false;
+                    curve.Symbol.Type = SymbolType.None;
+                    curve.Line.IsVisible = false;
                 }
-                footrest2.IsY2Axis = true;
+                curve.IsY2Axis = true;
                 NewYAxis(zgc, label, (ChannelLabels)ChSettings.ItemNumber, ChSettings.ScaleMax, ChSettings.ScaleMin, GrphData);
-                APane.CurveList.Add(footrest2);
+                APane.CurveList.Add(curve);
                 APane.AxisChange();
                 zgc.AxisChange();
                 zgc.Refresh();
@@ -977,34 +975,34 @@ namespace TalvaLor
             PointPairList list = new PointPairList();
             foreach (DataString Item in GrphData.InputData)
             {
-                PointPair footrest = new PointPair();
-                footrest.X = Item.TimeStamp;
+                PointPair point = new PointPair();
+                point.X = Item.TimeStamp;
                 switch  (ChSettings.ItemNumber)
                 {
                     case (int)ChannelLabels.GEAR_VOLTS:
-                        footrest.Y = Item.GearVolts; 
-                        footrest.Y = (footrest.Y - ChSettings.ScaleMin) / (ChSettings.ScaleMax - ChSettings.ScaleMin);
+                        point.Y = Item.GearVolts; 
+                        point.Y = (point.Y - ChSettings.ScaleMin) / (ChSettings.ScaleMax - ChSettings.ScaleMin);
                         break;
                     case (int)ChannelLabels.ENGINE_RPM:
-                        footrest.Y = Item.RPM;
-                        footrest.Y = (footrest.Y - ChSettings.ScaleMin) / (ChSettings.ScaleMax - ChSettings.ScaleMin);
+                        point.Y = Item.RPM;
+                        point.Y = (point.Y - ChSettings.ScaleMin) / (ChSettings.ScaleMax - ChSettings.ScaleMin);
 
                         break;
                     case (int)ChannelLabels.THROTTLE:
-                        footrest.Y = Item.ThrottlePercentage;
-                        footrest.Y = (footrest.Y - ChSettings.ScaleMin) / (ChSettings.ScaleMax - ChSettings.ScaleMin);
+                        point.Y = Item.ThrottlePercentage;
+                        point.Y = (point.Y - ChSettings.ScaleMin) / (ChSettings.ScaleMax - ChSettings.ScaleMin);
                         break;
                     case (int)ChannelLabels.AIR_PRESSURE:
-                        footrest.Y = Item.Air;
-                        footrest.Y = (footrest.Y - ChSettings.ScaleMin) / (ChSettings.ScaleMax - ChSettings.ScaleMin);
+                        point.Y = Item.Air;
+                        point.Y = (point.Y - ChSettings.ScaleMin) / (ChSettings.ScaleMax - ChSettings.ScaleMin);
                         break;
                     case (int)ChannelLabels.GCU_SUPPLY_V:
-                        footrest.Y = Item.SupplyVoltage; 
-                        footrest.Y = (footrest.Y - ChSettings.ScaleMin) / (ChSettings.ScaleMax - ChSettings.ScaleMin);
+                        point.Y = Item.SupplyVoltage; 
+                        point.Y = (point.Y - ChSettings.ScaleMin) / (ChSettings.ScaleMax - ChSettings.ScaleMin);
                         break;
                     case (int)ChannelLabels.ANALOGUE_PADDLE:
-                        footrest.Y = Item.AnaloguePaddle;
-                        footrest.Y = (footrest.Y - ChSettings.ScaleMin) / (ChSettings.ScaleMax - ChSettings.ScaleMin);
+                        point.Y = Item.AnaloguePaddle;
+                        point.Y = (point.Y - ChSettings.ScaleMin) / (ChSettings.ScaleMax - ChSettings.ScaleMin);
                         break;
                     case (int)ChannelLabels.CUT_REQUEST:
                         break;
@@ -1016,42 +1014,42 @@ namespace TalvaLor
                         break;
                 }
  
-                    footrest.X = footrest.X + ChSettings.TimeOffset;
-                    list.Add(footrest);
+                    point.X = point.X + ChSettings.TimeOffset;
+                    list.Add(point);
             }
             if (ChSettings.Filter > 0)
                 list = SmoothLine((int)ChSettings.Filter, list);
             {
-                LineItem footrest2 = new LineItem("", list, ChSettings.Colour, SymbolType.Square);
-                footrest2.Symbol.Size = 2;
-                footrest2.Tag = ChSettings.ItemNumber;
+                LineItem curve = new LineItem("", list, ChSettings.Colour, SymbolType.Square);
+                curve.Symbol.Size = 2;
+                curve.Tag = ChSettings.ItemNumber;
 
-                footrest2.Symbol.Fill = new Fill(ChSettings.Colour);
-                footrest2.Line.IsOptimizedDraw = true;
+                curve.Symbol.Fill = new Fill(ChSettings.Colour);
+                curve.Line.IsOptimizedDraw = true;
                 if (ShowLine)
                 {
                     if (ChSettings.ShowSamples == true)
                     {
-                        footrest2.Line.IsVisible = false;
+                        curve.Line.IsVisible = false;
                     }
                     else
                     {
-                        footrest2.Symbol.Type = SymbolType.None;
-                        footrest2.Line.IsVisible = true;
+                        curve.Symbol.Type = SymbolType.None;
+                        curve.Line.IsVisible = true;
                         if (ChSettings.ShowShading == true)
                         {
                             Color c = Color.FromArgb(80, ChSettings.Colour.R, ChSettings.Colour.G, ChSettings.Colour.B);
-                            footrest2.Line.Fill = new Fill(c, c);
+                            curve.Line.Fill = new Fill(c, c);
                         }
                     }
                 }
                 else
                 {
-                    footrest2.Symbol.Type = SymbolType.None;
-                    footrest2.Line.IsVisible = false;
+                    curve.Symbol.Type = SymbolType.None;
+                    curve.Line.IsVisible = false;
                 }
 
-                footrest2.IsY2Axis = true;
+                curve.IsY2Axis = true;
                 APane.YAxis.Scale.Max = APane.Y2Axis.Scale.Max * ChSettings.Max;
                 if (APane.Y2Axis.Scale.Min >= 0)
                 {
@@ -1062,7 +1060,7 @@ namespace TalvaLor
                     APane.YAxis.Scale.Min = 0;
                 }
                 NewYAxis(zgc, label, (ChannelLabels)ChSettings.ItemNumber, ChSettings.Max, ChSettings.Min, GrphData);
-                APane.CurveList.Add(footrest2);
+                APane.CurveList.Add(curve);
                 APane.AxisChange();
                 RefreshMarks();
                 zgc.AxisChange();
@@ -1071,7 +1069,7 @@ namespace TalvaLor
         }
         public PointPairList SmoothLine( int NumOfPoints, PointPairList Points)
         {
-            PointPairList moo = new PointPairList();
+            PointPairList smoothed = new PointPairList();
             for (int i = 0; i < Points.Count; i++)
             {
                 double calc = 0;
@@ -1087,16 +1085,16 @@ namespace TalvaLor
                 }
                 int j = 0;
  
-                for (int y = start; y < Points.Count && y<=(i + NumOfPoints); y++)
+                for (int k = start; k < Points.Count && k<=(i + NumOfPoints); k++)
                 {
                     j++;
-                    calc = calc + (Points[y]).Y;
+                    calc = calc + Points[k].Y;
                 }
                 a.X = (Points[i]).X;
                 a.Y = (calc / j);
-                moo.Add(a);
+                smoothed.Add(a);
             }
-            return moo;
+            return smoothed;
         }
         public void RemoveCurve(ZedGraphControl zgc, ChannelLabels Label)
         {
@@ -1148,7 +1146,7 @@ namespace TalvaLor
                 {
                     if (line.IsVisible)
                     {
-                        ActiveLine = (PointPairList)line.Points.Clone();
+                        ActiveLine = line.Points.Clone();
                     }
                     else
                     {
