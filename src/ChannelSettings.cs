@@ -26,7 +26,7 @@ namespace TalvaLor
         private double timeOffset;
         private bool showSamples;
         private bool showShading;
-        private int dp;
+        private int decPlaces;
 
         #endregion
 
@@ -45,7 +45,7 @@ namespace TalvaLor
         public double TimeOffset { get { return timeOffset; } set { Set_timeOffset(value); } }
         public bool ShowSamples { get { return showSamples; } set { Set_showSamples(value); } }
         public bool ShowShading { get { return showShading; } set { Set_showShading(value); } }
-        public int DecPlaces { get { return dp; } set { Set_decimal_palces(value); } }
+        public int DecPlaces { get { return decPlaces; } set { Set_decPlaces(value); } }
 
         #endregion
 
@@ -61,9 +61,9 @@ namespace TalvaLor
 
         #region Private Methods
 
-        private void Set_decimal_palces(int value)
+        private void Set_decPlaces(int value)
         {
-            if (dp != value) { dp = value; DoChange(); }
+            if (decPlaces != value) { decPlaces = value; DoChange(); }
         }
         private void Set_itemNumber(int value)
         {
