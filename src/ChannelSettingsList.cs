@@ -181,17 +181,15 @@ namespace TalvaLor
                     Properties.Settings.Default.Save();
                 }
 
-                string[] strNos = new String[channelName.Length];
                 string col = TalvaLor.Properties.Settings.Default.ChColours;
-                strNos=col.Split(',');
+                string[] strNos = col.Split(',');
                 for (int i = 0; i < strNos.Length; i++)
                 {
                     if (i < colours.Length)
                     {
                         if (!String.IsNullOrEmpty(strNos[i]))
                         {
-                            int x = int.Parse(strNos[i]);
-                            colours[i] = Color.FromArgb(x);
+                            colours[i] = Color.FromArgb(int.Parse(strNos[i]));
                         }
                     }
                 }
@@ -204,8 +202,7 @@ namespace TalvaLor
                     {
                         if (!String.IsNullOrEmpty(strNos[i]))
                         {
-                            double x = double.Parse(strNos[i], CultureInfo.InvariantCulture);
-                            filter[i] = x;
+                            filter[i] = double.Parse(strNos[i], CultureInfo.InvariantCulture);
                         }
                     }
                 }
@@ -218,9 +215,7 @@ namespace TalvaLor
                     {
                         if (!String.IsNullOrEmpty(strNos[i]))
                         {
-                            ChannelLabels x = (ChannelLabels)i;
-
-                            switch (x)
+                            switch ((ChannelLabels)i)
                             {
                                 case ChannelLabels.GEAR_VOLTS:
                                     break;
@@ -243,8 +238,7 @@ namespace TalvaLor
 
                             }
 
-                            double c = double.Parse(strNos[i], CultureInfo.InvariantCulture);
-                            min[i] = c;
+                            min[i] = double.Parse(strNos[i], CultureInfo.InvariantCulture);
                         }
                     }
                 }
@@ -257,9 +251,7 @@ namespace TalvaLor
                     {
                         if (!String.IsNullOrEmpty(strNos[i]))
                         {
-                            ChannelLabels x = (ChannelLabels)i;
-
-                            switch (x)
+                            switch ((ChannelLabels)i)
                             {
                                 case ChannelLabels.GEAR_VOLTS:
                                     break;
@@ -282,8 +274,7 @@ namespace TalvaLor
 
                             }
 
-                            double c = double.Parse(strNos[i], CultureInfo.InvariantCulture);
-                            scalingMin[i] = c;
+                            scalingMin[i] = double.Parse(strNos[i], CultureInfo.InvariantCulture);
                         }
                     }
                 }
@@ -296,9 +287,7 @@ namespace TalvaLor
                     {
                         if (!String.IsNullOrEmpty(strNos[i]))
                         {
-                            ChannelLabels x = (ChannelLabels)i;
-
-                            switch (x)
+                            switch ((ChannelLabels)i)
                             {
                                 case ChannelLabels.GEAR_VOLTS:
                                     break;
@@ -321,8 +310,7 @@ namespace TalvaLor
 
                             }
 
-                            double c = double.Parse(strNos[i], CultureInfo.InvariantCulture);
-                            max[i] = c;
+                            max[i] = double.Parse(strNos[i], CultureInfo.InvariantCulture);
                         }
                     }
                 }
@@ -335,9 +323,7 @@ namespace TalvaLor
                     {
                         if (!String.IsNullOrEmpty(strNos[i]))
                         {
-                            ChannelLabels x = (ChannelLabels)i;
-
-                            switch (x)
+                            switch ((ChannelLabels)i)
                             {
                                 case ChannelLabels.GEAR_VOLTS:
                                     break;
@@ -360,8 +346,7 @@ namespace TalvaLor
 
                             }
 
-                            double c = double.Parse(strNos[i], CultureInfo.InvariantCulture);
-                            scalingMax[i] = c;
+                            scalingMax[i] = double.Parse(strNos[i], CultureInfo.InvariantCulture);
                         }
                     }
                 }
@@ -374,8 +359,7 @@ namespace TalvaLor
                     {
                         if (!String.IsNullOrEmpty(strNos[i]))
                         {
-                            double x = double.Parse(strNos[i], CultureInfo.InvariantCulture);
-                            gripMin[i] = x;
+                            gripMin[i] = double.Parse(strNos[i], CultureInfo.InvariantCulture);
                         }
                     }
                 }
@@ -387,8 +371,7 @@ namespace TalvaLor
                     {
                         if (!String.IsNullOrEmpty(strNos[i]))
                         {
-                            double x = double.Parse(strNos[i], CultureInfo.InvariantCulture);
-                            gripMax[i] = x;
+                            gripMax[i] = double.Parse(strNos[i], CultureInfo.InvariantCulture);
                         }
                     }
                 }
@@ -400,8 +383,7 @@ namespace TalvaLor
                     {
                         if (!String.IsNullOrEmpty(strNos[i]))
                         {
-                            double x = double.Parse(strNos[i], CultureInfo.InvariantCulture);
-                            timeOffSet[i] = x;
+                            timeOffSet[i] = double.Parse(strNos[i], CultureInfo.InvariantCulture);
                         }
                     }
                 }
@@ -414,8 +396,7 @@ namespace TalvaLor
                     {
                         if (!String.IsNullOrEmpty(strNos[i]))
                         {
-                            bool x = Boolean.Parse(strNos[i]);
-                            showSamples[i] = x;
+                            showSamples[i] = Boolean.Parse(strNos[i]);
                         }
                     }
                 }
@@ -428,8 +409,7 @@ namespace TalvaLor
                     {
                         if (!String.IsNullOrEmpty(strNos[i]))
                         {
-                            bool x = Boolean.Parse(strNos[i]);
-                            showShading[i] = x;
+                            showShading[i] = Boolean.Parse(strNos[i]);
                         }
                     }
                 }
@@ -519,12 +499,12 @@ namespace TalvaLor
             return s;
         }
 
-        private static string doubleToString(double[] doubleyNumbers)
+        private static string doubleToString(double[] numbers)
         {
             string s = "";
             for (int i = 0; i < colours.Length; i++)
             {
-                s += doubleyNumbers[i].ToString(CultureInfo.InvariantCulture);
+                s += numbers[i].ToString(CultureInfo.InvariantCulture);
                 if (i < colours.Length - 1) s += ',';
             }
             return s;
