@@ -129,8 +129,7 @@ namespace TalvaLor {
 		public string ColoursToString() {
 			string temp = "";
 			for (int a=0; a < ListColours.Length; a++) {
-				int colourVal = ListColours[a].ToArgb();
-				temp += colourVal.ToString();
+				temp += ListColours[a].ToArgb().ToString();
 				if (a < ListColours.Length - 1)
 					temp += ',';
 			}
@@ -139,11 +138,9 @@ namespace TalvaLor {
 		}
 		public Color[] ColoursFromString(string str) {
 			Color[] cols = new Color[23];
-			string[] tempstr = new string[23];
-			tempstr = str.Split(',');
+			string[] tempstr = str.Split(',');
 			for (int i = 0; i < tempstr.Length; i++) {
-				int a = Int32.Parse(tempstr[i]);
-				cols[i] = Color.FromArgb(a);
+				cols[i] = Color.FromArgb(Int32.Parse(tempstr[i]));
 			}
 			return cols;
 		}
