@@ -285,13 +285,9 @@ namespace TalvaLor
                 return y1;
             }
 
-            double z = x2 - x1;
+            double slope = (y2 - y1) / (x2 - x1);  //deltaY/deltaX
 
-            double y = (y2 - y1) / z;  //deltaY/deltaX
-
-            double t = xValue - x1;
-
-            double temp = t * y + y1;
+            double temp = (xValue - x1) * slope + y1;
             if (temp < 0)
             {
                 temp = 0;
