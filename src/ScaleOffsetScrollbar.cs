@@ -392,21 +392,21 @@ namespace TalvaLor
             int ytop = (int)(this.Height - (Height * p2));
             int h = (int)(Height * (p2 - p1));
             Rectangle thumbtrim = new Rectangle(0, ytop, Width - 1, h - 1);
-            LinearGradientBrush g = new LinearGradientBrush(new Point(0, 10), new Point(Width, 10), Color.White, Color.Silver);
-            e.Graphics.FillRectangle(g, thumbtrim);
+            LinearGradientBrush brush = new LinearGradientBrush(new Point(0, 10), new Point(Width, 10), Color.White, Color.Silver);
+            e.Graphics.FillRectangle(brush, thumbtrim);
 
             // thumb border
             e.Graphics.DrawRectangle(Pens.DarkGray, thumbtrim);
 
             // gripper lines   
-            g.Dispose();
-            g = new LinearGradientBrush(new Point(0,10), new Point(Width, 10), Color.DarkGray, Color.LightGray);
+            brush.Dispose();
+            brush = new LinearGradientBrush(new Point(0,10), new Point(Width, 10), Color.DarkGray, Color.LightGray);
        
                 // upper gripper        
             for(int i = 0; i < 3; i++)
             {
                 Rectangle gripper = new Rectangle((int)Math.Round((double)thumbtrim.Width / 3), thumbtrim.Y+3 * i + 4, (int)Math.Round((double)thumbtrim.Width / 2), 2);
-                e.Graphics.FillRectangle(g, gripper);
+                e.Graphics.FillRectangle(brush, gripper);
             }
             thumbtrim.Height = 10;
             thumbtrim.Location = new Point(1, ytop + h - 11);
@@ -415,11 +415,11 @@ namespace TalvaLor
             for (int i = 0; i < 3; i++)
             {
                 Rectangle gripper = new Rectangle((int)Math.Round((double)thumbtrim.Width / 3), thumbtrim.Y+3 * i -2, (int)Math.Round((double)thumbtrim.Width / 2), 2);
-                e.Graphics.FillRectangle(g, gripper); 
+                e.Graphics.FillRectangle(brush, gripper); 
                 
                 
             }
-            g.Dispose();
+            brush.Dispose();
 
         }
 
@@ -438,14 +438,11 @@ namespace TalvaLor
         /// </summary>
         protected double GetScaleMin()
         {
-            double m;
             double signal = rangemax -rangemin;
 
             double height = signal / (p2 - p1);
 
-            m = RoundDown(rangemin - (height * p1));
-            
-            return m;
+            return RoundDown(rangemin - (height * p1));
         }
 
         /// <summary>
@@ -454,14 +451,11 @@ namespace TalvaLor
         /// </summary>
         protected double GetScaleMax()
         {
-            double m;
             double signal = rangemax - rangemin;
 
             double height = signal / (p2 - p1);
 
-            m = Math.Round(rangemax + (height * (1 - p2)));
-
-            return m;
+            return Math.Round(rangemax + (height * (1 - p2)));
         }
 
         #region Designer Generated Code
