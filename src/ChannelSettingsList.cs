@@ -40,7 +40,7 @@ namespace TalvaLor
         "Aux output",
         "Analogue paddle"};
 
-        private static double[] min = new double[22];
+        private static double[] min = new double[channelName.Length];
         private static double[] max =
         {
             5,
@@ -67,7 +67,7 @@ namespace TalvaLor
             5
         };
 
-        private static double[] scalingMin = new double[22];
+        private static double[] scalingMin = new double[channelName.Length];
         private static double[] scalingMax =
         {
             5,
@@ -93,7 +93,7 @@ namespace TalvaLor
             110,
             5};
 
-        private static double[] gripMin = new double[22];
+        private static double[] gripMin = new double[channelName.Length];
         private static double[] gripMax = {
                                       1,
             1,
@@ -118,10 +118,10 @@ namespace TalvaLor
             1,
             1};
 
-        private static double[] filter = new double[22];
-        private static double[] timeOffSet = new double[22];
-        private static bool[] showSamples = new bool[22];
-        private static bool[] showShading = new bool[22];
+        private static double[] filter = new double[channelName.Length];
+        private static double[] timeOffSet = new double[channelName.Length];
+        private static bool[] showSamples = new bool[channelName.Length];
+        private static bool[] showShading = new bool[channelName.Length];
 
         private static int[] NumberOfDecPlaces = { 2, 0, 0, 2, 2, 0, 2, 2, 2, 2, 2, 2, 2, 2, 2, 2, 2, 2, 2, 2, 2, 2 };
 
